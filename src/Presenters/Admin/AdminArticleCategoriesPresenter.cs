@@ -1,0 +1,69 @@
+using System;
+using System.Collections.Generic;
+using Portfolio.BL;
+using Portfolio.BL.Dictionary;
+using Portfolio.Entities;
+using Portfolio.IViews.Admin;
+using Portfolio.IViews.Common;
+
+namespace Portfolio.Presenters.Admin
+{
+    public class AdminArticleCategoriesPresenter
+    {
+        private readonly IAdminArticleCategoriesView _view;
+
+        public AdminArticleCategoriesPresenter(IAdminArticleCategoriesView view)
+        {
+            _view = view;
+            _view.LoadFieldsSearch += new EventHandler<EventArgs>(_view_LoadFieldsSearch);
+            _view.LoadArticleCategoriesSortBySearch += new EventHandler<EventArgs>(_view_LoadArticleCategoriesSortBySearch);
+            _view.SetMaxSeqArticleCategory += new EventHandler<EventArgs>(_view_SetMaxSeqArticleCategory);
+            _view.SetUpSeq += new EventHandler<EventArgs>(_view_SetUpSeq);
+            _view.SetDownSeq += new EventHandler<EventArgs>(_view_SetDownSeq);
+            _view.DeleteArticleCategory += new EventHandler<EventArgs>(_view_DeleteArticleCategory);
+        }
+
+        private void _view_LoadFieldsSearch(object sender, EventArgs e)
+        {
+            _view.ArticleCategoriesDataSource = new DataSourceContainer { DataSource = ArticleCategoryBL.GetTopLevel(), DataTextFieldName = "Name", DataValueFieldName = "ArticleCategoryID" };
+            _view.StatusDataSource = new DataSourceContainer { DataSource = CommonDictionary.Instance.GetStatusDictionary(), DataTextFieldName = "Value", DataValueFieldName = "Key" };
+            _view.ActiveDataSource = new DataSourceContainer { DataSource = CommonDictionary.Instance.GetActiveDictionary(), DataTextFieldName = "Value", DataValueFieldName = "Key" };
+            _view.PageSizeDataSource = new DataSourceContainer { DataSource = GridSort.PageSizes, DataSelectedValue = GridSort.DefaultPageSize };
+        }
+
+        private void _view_LoadArticleCategoriesSortBySearch(object sender, EventArgs e)
+        {
+            _view.ArticleCategoriesDataBind = GridSort.Sort(
+                ArticleCategoryBL.Search(_view.SearchTitle, _view.SearchArticleCategories, _view.SearchActive, _view.SearchStatus),
+                _view.SortExpression, _view.SortDirection);
+        }
+
+        private void _view_SetMaxSeqArticleCategory(object sender, EventArgs e)
+        {
+            _view.MaxSeqArticleCategory = ArticleCategoryBL.GetMaxSeq(ArticleCategoryBL.GetCategory(_view.ArticleCategory.ArticleCategoryID).ArticleCategoryIDID);
+        }
+
+        private void _view_SetUpSeq(object sender, EventArgs e)
+        {
+            ArticleCategoryBL.Move(_view.ArticleCategory.ArticleCategoryID, true);
+        }
+
+        private void _view_SetDownSeq(object sender, EventArgs e)
+        {
+            ArticleCategoryBL.Move(_view.ArticleCategory.ArticleCategoryID, false);
+        }
+
+        private void _view_DeleteArticleCategory(object sender, EventArgs e)
+        {
+            try
+            {
+                ArticleCategoryBL.Delete(_view.ArticleCategory.ArticleCategoryID);
+                _view.PublishInformationSuccess = "Kategoria została usunięta.";
+            }
+            catch (Exception ex)
+            {
+                _view.PublishException = ex.Message;
+            }
+        }
+    }
+}

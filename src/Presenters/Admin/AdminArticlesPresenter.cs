@@ -1,0 +1,48 @@
+using System;
+using Portfolio.BL;
+using Portfolio.BL.Dictionary;
+using Portfolio.IViews.Admin;
+using Portfolio.IViews.Common;
+
+namespace Portfolio.Presenters.Admin
+{
+    public class AdminArticlesPresenter
+    {
+        private readonly IAdminArticlesView _view;
+
+        public AdminArticlesPresenter(IAdminArticlesView view)
+        {
+            _view = view;
+            _view.LoadFieldsSearch += new EventHandler<EventArgs>(_view_LoadFieldsSearch);
+            _view.LoadArticlesSortBySearch += new EventHandler<EventArgs>(_view_LoadArticlesSortBySearch);
+            _view.DeleteArticle += new EventHandler<EventArgs>(_view_DeleteArticle);
+        }
+
+        private void _view_LoadFieldsSearch(object sender, EventArgs e)
+        {
+            _view.CategoriesDataSource = new DataSourceContainer { DataSource = ArticleCategoryBL.Search(null, null, null, null), DataTextFieldName = "Name", DataValueFieldName = "ArticleCategoryID" };
+            _view.StatusDataSource = new DataSourceContainer { DataSource = CommonDictionary.Instance.GetStatusDictionary(), DataTextFieldName = "Value", DataValueFieldName = "Key" };
+            _view.ActiveDataSource = new DataSourceContainer { DataSource = CommonDictionary.Instance.GetActiveDictionary(), DataTextFieldName = "Value", DataValueFieldName = "Key" };
+            _view.PageSizeDataSource = new DataSourceContainer { DataSource = GridSort.PageSizes, DataSelectedValue = GridSort.DefaultPageSize };
+        }
+
+        private void _view_LoadArticlesSortBySearch(object sender, EventArgs e)
+        {
+            _view.ArticlesDataBind = GridSort.Sort(ArticleBL.Search(_view.SearchTitle, _view.SearchCategories, _view.SearchActive, _view.SearchStatus),
+                _view.SortExpression, _view.SortDirection);
+        }
+
+        private void _view_DeleteArticle(object sender, EventArgs e)
+        {
+            try
+            {
+                ArticleBL.Delete(_view.Article.ArticleID);
+                _view.IsArticleDel = true;
+            }
+            catch (Exception ex)
+            {
+                _view.PublishException = ex.Message;
+            }
+        }
+    }
+}

@@ -1,0 +1,110 @@
+using System;
+using System.Collections.Generic;
+using Portfolio.BL;
+using Portfolio.BL.Dictionary;
+using Portfolio.Entities;
+using Portfolio.IViews.Admin;
+using Portfolio.IViews.Common;
+
+namespace Portfolio.Presenters.Admin
+{
+    public class AdminEditArticlePresenter
+    {
+        private readonly IAdminEditArticleView _view;
+
+        public AdminEditArticlePresenter(IAdminEditArticleView view)
+        {
+            _view = view;
+            _view.LoadArticle += new EventHandler<EventArgs>(_view_LoadArticle);
+            _view.LoadCategories += new EventHandler<EventArgs>(_view_LoadCategories);
+            _view.LoadStatus += new EventHandler<EventArgs>(_view_LoadStatus);
+            _view.UpdateArticle += new EventHandler<EventArgs>(_view_UpdateArticle);
+            _view.InsertArticle += new EventHandler<EventArgs>(_view_InsertArticle);
+            _view.InsertExitArticle += new EventHandler<EventArgs>(_view_InsertExitArticle);
+        }
+
+        /// <summary>
+        /// The edited article, or null when adding one.
+        /// </summary>
+        private ArtilcesGridV Article
+        {
+            get
+            {
+                List<ArtilcesGridV> rows = ArticleBL.GetArticle(_view.IdArticle);
+                return rows.Count > 0 ? rows[0] : null;
+            }
+        }
+
+        private void _view_LoadArticle(object sender, EventArgs e)
+        {
+            _view.ArticleDataBind = ArticleBL.GetArticle(_view.IdArticle);
+        }
+
+        private void _view_LoadCategories(object sender, EventArgs e)
+        {
+            ArtilcesGridV article = Article;
+            _view.CategoriesDataSource = new DataSourceContainer
+            {
+                DataSource = ArticleCategoryBL.Search(null, null, null, null),
+                DataTextFieldName = "Name",
+                DataValueFieldName = "ArticleCategoryID",
+                DataSelectedValue = article != null ? article.ArticleCategoryID : 0
+            };
+        }
+
+        private void _view_LoadStatus(object sender, EventArgs e)
+        {
+            ArtilcesGridV article = Article;
+            _view.StatusDataSource = new DataSourceContainer
+            {
+                DataSource = CommonDictionary.Instance.GetStatusDictionary(),
+                DataTextFieldName = "Value",
+                DataValueFieldName = "Key",
+                DataSelectedValue = article != null ? (int?)article.Status : null
+            };
+        }
+
+        private void _view_UpdateArticle(object sender, EventArgs e)
+        {
+            try
+            {
+                ArticleBL.Update(_view.AtriclesData);
+                _view.IsArticleUpdated = true;
+            }
+            catch (Exception ex)
+            {
+                _view.PublishException = ex.Message;
+            }
+        }
+
+        /// <summary>
+        /// Adds the article and takes the user to its own page.
+        /// </summary>
+        private void _view_InsertArticle(object sender, EventArgs e)
+        {
+            try
+            {
+                int id = ArticleBL.Insert(_view.AtriclesData);
+                _view.IsArticleInsert = true;
+                _view.IdArticle = id;
+            }
+            catch (Exception ex)
+            {
+                _view.PublishException = ex.Message;
+            }
+        }
+
+        private void _view_InsertExitArticle(object sender, EventArgs e)
+        {
+            try
+            {
+                ArticleBL.Insert(_view.AtriclesData);
+                _view.IsArticleInsert = true;
+            }
+            catch (Exception ex)
+            {
+                _view.PublishException = ex.Message;
+            }
+        }
+    }
+}
