@@ -59,11 +59,12 @@ namespace Portfolio.BL
         }
 
         /// <summary>
-        /// The highest SeqCategory among the children of the parent (null: the top level); 0 when it has none.
+        /// The highest SeqCategory among the category's siblings (the categories of its parent).
         /// </summary>
-        public static int GetMaxSeq(int? parentID)
+        public static int GetMaxSiblingSeq(int articleCategoryID)
         {
-            return Convert.ToInt32(DataAccess.Scalar("SELECT IFNULL(MAX(SeqCategory), 0) FROM ArticleCategoryT WHERE ArticleCategoryIDID IS @p0", parentID));
+            return Convert.ToInt32(DataAccess.Scalar("SELECT MAX(SeqCategory) FROM ArticleCategoryT WHERE ArticleCategoryIDID IS"
+                + " (SELECT ArticleCategoryIDID FROM ArticleCategoryT WHERE ArticleCategoryID = @p0)", articleCategoryID));
         }
 
         /// <summary>

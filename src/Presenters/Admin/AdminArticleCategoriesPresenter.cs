@@ -1,8 +1,6 @@
 using System;
-using System.Collections.Generic;
 using Portfolio.BL;
 using Portfolio.BL.Dictionary;
-using Portfolio.Entities;
 using Portfolio.IViews.Admin;
 using Portfolio.IViews.Common;
 
@@ -40,7 +38,7 @@ namespace Portfolio.Presenters.Admin
 
         private void _view_SetMaxSeqArticleCategory(object sender, EventArgs e)
         {
-            _view.MaxSeqArticleCategory = ArticleCategoryBL.GetMaxSeq(ArticleCategoryBL.GetCategory(_view.ArticleCategory.ArticleCategoryID).ArticleCategoryIDID);
+            _view.MaxSeqArticleCategory = ArticleCategoryBL.GetMaxSiblingSeq(_view.ArticleCategory.ArticleCategoryID);
         }
 
         private void _view_SetUpSeq(object sender, EventArgs e)

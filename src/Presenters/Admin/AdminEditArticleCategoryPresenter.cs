@@ -10,6 +10,7 @@ namespace Portfolio.Presenters.Admin
     public class AdminEditArticleCategoryPresenter
     {
         private readonly IAdminEditArticleCategoryView _view;
+        private ArticleCategoryT _articleCategory;
 
         public AdminEditArticleCategoryPresenter(IAdminEditArticleCategoryView view)
         {
@@ -21,11 +22,16 @@ namespace Portfolio.Presenters.Admin
         }
 
         /// <summary>
-        /// The edited category; a blank one when adding.
+        /// The edited category, read once; a blank one when adding.
         /// </summary>
         private ArticleCategoryT ArticleCategory
         {
-            get { return (ArticleCategoryT)ArticleCategoryBL.GetCategory(_view.IdArticleCategory) ?? new ArticleCategoryT(); }
+            get
+            {
+                if (_articleCategory == null)
+                    _articleCategory = (ArticleCategoryT)ArticleCategoryBL.GetCategory(_view.IdArticleCategory) ?? new ArticleCategoryT();
+                return _articleCategory;
+            }
         }
 
         private void _view_LoadArticleCategory(object sender, EventArgs e)

@@ -11,6 +11,7 @@ namespace Portfolio.Presenters.Admin
     public class AdminEditArticlePresenter
     {
         private readonly IAdminEditArticleView _view;
+        private List<ArtilcesGridV> _article;
 
         public AdminEditArticlePresenter(IAdminEditArticleView view)
         {
@@ -24,20 +25,29 @@ namespace Portfolio.Presenters.Admin
         }
 
         /// <summary>
+        /// The edited article's row, read once; empty when adding one.
+        /// </summary>
+        private List<ArtilcesGridV> ArticleRows
+        {
+            get
+            {
+                if (_article == null)
+                    _article = ArticleBL.GetArticle(_view.IdArticle);
+                return _article;
+            }
+        }
+
+        /// <summary>
         /// The edited article, or null when adding one.
         /// </summary>
         private ArtilcesGridV Article
         {
-            get
-            {
-                List<ArtilcesGridV> rows = ArticleBL.GetArticle(_view.IdArticle);
-                return rows.Count > 0 ? rows[0] : null;
-            }
+            get { return ArticleRows.Count > 0 ? ArticleRows[0] : null; }
         }
 
         private void _view_LoadArticle(object sender, EventArgs e)
         {
-            _view.ArticleDataBind = ArticleBL.GetArticle(_view.IdArticle);
+            _view.ArticleDataBind = ArticleRows;
         }
 
         private void _view_LoadCategories(object sender, EventArgs e)
@@ -82,28 +92,31 @@ namespace Portfolio.Presenters.Admin
         /// </summary>
         private void _view_InsertArticle(object sender, EventArgs e)
         {
-            try
-            {
-                int id = ArticleBL.Insert(_view.AtriclesData);
-                _view.IsArticleInsert = true;
-                _view.IdArticle = id;
-            }
-            catch (Exception ex)
-            {
-                _view.PublishException = ex.Message;
-            }
+            int? id = Insert();
+            if (id != null)
+                _view.IdArticle = id.Value;
         }
 
         private void _view_InsertExitArticle(object sender, EventArgs e)
         {
+            Insert();
+        }
+
+        /// <summary>
+        /// Adds the article from the form and returns its id; null when that fails.
+        /// </summary>
+        private int? Insert()
+        {
             try
             {
-                ArticleBL.Insert(_view.AtriclesData);
+                int id = ArticleBL.Insert(_view.AtriclesData);
                 _view.IsArticleInsert = true;
+                return id;
             }
             catch (Exception ex)
             {
                 _view.PublishException = ex.Message;
+                return null;
             }
         }
     }
