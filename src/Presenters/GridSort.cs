@@ -19,15 +19,5 @@ namespace Portfolio.Presenters
                 return rows.OrderByDescending(r => property.GetValue(r, null)).ToList();
             return rows.OrderBy(r => property.GetValue(r, null)).ToList();
         }
-
-        /// <summary>
-        /// The sizes offered for a grid page, as both text and value.
-        /// </summary>
-        public static readonly int[] PageSizes = { 5, 10, 20, 50 };
-
-        /// <summary>
-        /// The grids' own PageSize, which the page size lists start on.
-        /// </summary>
-        public const int DefaultPageSize = 10;
     }
 }

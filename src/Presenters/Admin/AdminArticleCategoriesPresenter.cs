@@ -1,8 +1,6 @@
 using System;
 using Portfolio.BL;
-using Portfolio.BL.Dictionary;
 using Portfolio.IViews.Admin;
-using Portfolio.IViews.Common;
 
 namespace Portfolio.Presenters.Admin
 {
@@ -23,10 +21,10 @@ namespace Portfolio.Presenters.Admin
 
         private void _view_LoadFieldsSearch(object sender, EventArgs e)
         {
-            _view.ArticleCategoriesDataSource = new DataSourceContainer { DataSource = ArticleCategoryBL.GetTopLevel(), DataTextFieldName = "Name", DataValueFieldName = "ArticleCategoryID" };
-            _view.StatusDataSource = new DataSourceContainer { DataSource = CommonDictionary.Instance.GetStatusDictionary(), DataTextFieldName = "Value", DataValueFieldName = "Key" };
-            _view.ActiveDataSource = new DataSourceContainer { DataSource = CommonDictionary.Instance.GetActiveDictionary(), DataTextFieldName = "Value", DataValueFieldName = "Key" };
-            _view.PageSizeDataSource = new DataSourceContainer { DataSource = GridSort.PageSizes, DataSelectedValue = GridSort.DefaultPageSize };
+            _view.ArticleCategoriesDataSource = DataSources.Categories(ArticleCategoryBL.GetTopLevel(), null);
+            _view.StatusDataSource = DataSources.Status(null);
+            _view.ActiveDataSource = DataSources.Active();
+            _view.PageSizeDataSource = DataSources.PageSizes();
         }
 
         private void _view_LoadArticleCategoriesSortBySearch(object sender, EventArgs e)

@@ -1,8 +1,6 @@
 using System;
 using Portfolio.BL;
-using Portfolio.BL.Dictionary;
 using Portfolio.IViews.Admin;
-using Portfolio.IViews.Common;
 
 namespace Portfolio.Presenters.Admin
 {
@@ -20,10 +18,10 @@ namespace Portfolio.Presenters.Admin
 
         private void _view_LoadFieldsSearch(object sender, EventArgs e)
         {
-            _view.CategoriesDataSource = new DataSourceContainer { DataSource = ArticleCategoryBL.Search(null, null, null, null), DataTextFieldName = "Name", DataValueFieldName = "ArticleCategoryID" };
-            _view.StatusDataSource = new DataSourceContainer { DataSource = CommonDictionary.Instance.GetStatusDictionary(), DataTextFieldName = "Value", DataValueFieldName = "Key" };
-            _view.ActiveDataSource = new DataSourceContainer { DataSource = CommonDictionary.Instance.GetActiveDictionary(), DataTextFieldName = "Value", DataValueFieldName = "Key" };
-            _view.PageSizeDataSource = new DataSourceContainer { DataSource = GridSort.PageSizes, DataSelectedValue = GridSort.DefaultPageSize };
+            _view.CategoriesDataSource = DataSources.Categories(ArticleCategoryBL.Search(null, null, null, null), null);
+            _view.StatusDataSource = DataSources.Status(null);
+            _view.ActiveDataSource = DataSources.Active();
+            _view.PageSizeDataSource = DataSources.PageSizes();
         }
 
         private void _view_LoadArticlesSortBySearch(object sender, EventArgs e)

@@ -1,9 +1,7 @@
 using System;
 using Portfolio.BL;
-using Portfolio.BL.Dictionary;
 using Portfolio.Entities;
 using Portfolio.IViews.Admin;
-using Portfolio.IViews.Common;
 
 namespace Portfolio.Presenters.Admin
 {
@@ -45,20 +43,9 @@ namespace Portfolio.Presenters.Admin
         private void _view_LoadFieldsDropDownList(object sender, EventArgs e)
         {
             ArticleCategoryT category = ArticleCategory;
-            _view.ArticleCategoriesDataSource = new DataSourceContainer
-            {
-                DataSource = ArticleCategoryBL.GetTopLevel().FindAll(c => c.ArticleCategoryID != category.ArticleCategoryID),
-                DataTextFieldName = "Name",
-                DataValueFieldName = "ArticleCategoryID",
-                DataSelectedValue = category.ArticleCategoryIDID
-            };
-            _view.StatusDataSource = new DataSourceContainer
-            {
-                DataSource = CommonDictionary.Instance.GetStatusDictionary(),
-                DataTextFieldName = "Value",
-                DataValueFieldName = "Key",
-                DataSelectedValue = _view.IdArticleCategory != 0 ? (int?)category.Status : null
-            };
+            _view.ArticleCategoriesDataSource = DataSources.Categories(
+                ArticleCategoryBL.GetTopLevel().FindAll(c => c.ArticleCategoryID != category.ArticleCategoryID), category.ArticleCategoryIDID);
+            _view.StatusDataSource = DataSources.Status(_view.IdArticleCategory != 0 ? (int?)category.Status : null);
             _view.DDLArticleCategoriesEnabled = !ArticleCategoryBL.HasSubCategories(category.ArticleCategoryID);
         }
 

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using Portfolio.BL;
-using Portfolio.BL.Dictionary;
 using Portfolio.Entities;
 using Portfolio.IViews.Admin;
-using Portfolio.IViews.Common;
 
 namespace Portfolio.Presenters.Admin
 {
@@ -53,25 +51,13 @@ namespace Portfolio.Presenters.Admin
         private void _view_LoadCategories(object sender, EventArgs e)
         {
             ArtilcesGridV article = Article;
-            _view.CategoriesDataSource = new DataSourceContainer
-            {
-                DataSource = ArticleCategoryBL.Search(null, null, null, null),
-                DataTextFieldName = "Name",
-                DataValueFieldName = "ArticleCategoryID",
-                DataSelectedValue = article != null ? article.ArticleCategoryID : 0
-            };
+            _view.CategoriesDataSource = DataSources.Categories(ArticleCategoryBL.Search(null, null, null, null), article != null ? article.ArticleCategoryID : 0);
         }
 
         private void _view_LoadStatus(object sender, EventArgs e)
         {
             ArtilcesGridV article = Article;
-            _view.StatusDataSource = new DataSourceContainer
-            {
-                DataSource = CommonDictionary.Instance.GetStatusDictionary(),
-                DataTextFieldName = "Value",
-                DataValueFieldName = "Key",
-                DataSelectedValue = article != null ? (int?)article.Status : null
-            };
+            _view.StatusDataSource = DataSources.Status(article != null ? (int?)article.Status : null);
         }
 
         private void _view_UpdateArticle(object sender, EventArgs e)
