@@ -154,6 +154,7 @@ public class ArticleTests
         await site.Get("/Admin/AdminEditArticle.aspx?articleId=" + id);
         Assert.Equal("Zmieniony artykuł kontaktowy", site.Value("txtTitle"));
         Assert.Equal("2030-01-01 10:00", site.Value("txtRegisterDate"));
+        Assert.Equal("<p>Treść <b>Nowy artykuł kontaktowy</b></p>", site.TextArea("ckeText"));
 
         await site.Post(button: site.Field("imgbtnSaveExit") + ".x");
         Assert.Equal("/Admin/AdminArticles.aspx", site.Url.AbsolutePath);

@@ -147,6 +147,7 @@ public class CategoryTests
         await site.Post(new() { [site.Field("txtTitle")] = "Nowa nazwa" }, button: site.Field("imgbtnSave") + ".x");
         await site.Get("/Admin/AdminEditArticleCategory.aspx?articleCategoryId=" + id);
         Assert.Equal("Nowa nazwa", site.Value("txtTitle"));
+        Assert.Equal("<p>Opis</p>", site.TextArea("ckeText"));
         Assert.NotNull(site.Page.QuerySelector("select[name$=ddlCategories]"));
 
         await site.Get("/Admin/AdminEditArticleCategory.aspx?articleCategoryId=2");

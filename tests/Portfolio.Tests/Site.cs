@@ -77,6 +77,9 @@ public sealed class Site
     /// <summary>The value of the input whose name ends with the given one.</summary>
     public string Value(string suffix) => ((IHtmlInputElement)Page.QuerySelector($"input[name$='${suffix}']")).Value;
 
+    /// <summary>The text of the text area whose name ends with the given one, as a browser reads it.</summary>
+    public string TextArea(string suffix) => ((IHtmlTextAreaElement)Page.QuerySelector($"textarea[name$='${suffix}']")).Value;
+
     /// <summary>The postback target of the control whose id ends with the given one.</summary>
     public string Target(string idSuffix) => Page.QuerySelector($"[id$={idSuffix}]").Id.Replace('_', '$');
 
