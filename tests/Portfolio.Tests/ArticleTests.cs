@@ -180,7 +180,13 @@ public class ArticleTests
         Assert.Contains("String was not recognized as a valid DateTime.", site.Page.QuerySelector("[id$=divError]").TextContent);
         Assert.DoesNotContain("Artykuł został dodany.", site.Text);
 
-        await site.Post(new() { [site.Field("txtRegisterDate")] = "2020-02-02 10:00" }, button: site.Field("imgbtnSave") + ".x");
+        // The error text left in session neither breaks the articles list nor shows the saved message there.
+        await site.Get("/Admin/AdminArticles.aspx");
+        Assert.DoesNotContain("Artykuł został zapisany.", site.Text);
+
+        await site.Get("/Admin/AdminEditArticle.aspx");
+        form[site.Field("txtRegisterDate")] = "2020-02-02 10:00";
+        await site.Post(form, button: site.Field("imgbtnSave") + ".x");
         Assert.Contains("Artykuł został dodany.", site.Text);
         await site.Get("/Admin/AdminArticles.aspx");
         await site.Post(new() { [site.Field("txtSearchTitle")] = "Bez daty" }, button: site.Field("btnSearch"));

@@ -244,8 +244,9 @@ namespace Portfolio.UI.Admin.Controls
             }
             
             // A value of 1 left in session shows the update message once, and the key is then
-            // cleared so it does not show again on the next postback.
-            if(Session["message_error"] != null && (int)Session["message_error"] == 1)
+            // cleared so it does not show again on the next postback; the article page's error text
+            // under the same key shows nothing.
+            if(Equals(Session["message_error"], 1))
             {
                 IsArticleUpdated = true;
                 Session["message_error"] = null;
