@@ -140,6 +140,26 @@ public class CategoryTests
     }
 
     [Fact]
+    public async Task AFailedSave_ShowsOnlyItsError_AndALaterSaveAndExitStillLeadsBack()
+    {
+        var site = await Site.SignedIn();
+        await Add(site, "Usunięta obok");
+        var other = await List();
+        await other.Post(button: Button(other, "Usunięta obok", "imgbtnDelete") + ".x");
+
+        // The category is gone, so the save fails; the "added" message of the page before must not stay beside the error.
+        await site.Post(button: site.Field("imgbtnSaveExit") + ".x");
+        Assert.Equal("/Admin/AdminEditArticleCategory.aspx", site.Url.AbsolutePath);
+        Assert.NotNull(site.Page.QuerySelector("[id$=divError] li"));
+        Assert.DoesNotContain("Kategoria została", site.Text);
+
+        await site.Get("/Admin/AdminEditArticleCategory.aspx?articleCategoryId=1");
+        await site.Post(button: site.Field("imgbtnSaveExit") + ".x");
+        Assert.Equal("/Admin/AdminArticleCategories.aspx", site.Url.AbsolutePath);
+        Assert.Contains("Kategoria została zapisana.", site.Text);
+    }
+
+    [Fact]
     public async Task EditingKeepsTheName_TheParentListIsHiddenWhenThereAreSubCategories_AndTheButtonsLeadBack()
     {
         var site = await Site.SignedIn();

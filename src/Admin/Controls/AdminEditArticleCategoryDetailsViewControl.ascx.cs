@@ -58,17 +58,18 @@ namespace Portfolio.UI.Admin.Controls
             }
             if (Portfolio.UI.Common.MySession.Current.InformationNotice != null)
             {
-                // A stored notice is shown in the success panel and label, not in
-                // divInformationNotice, and it replaces the text of a success message shown just
-                // above.
-                this.divInformationSuccess.Visible = true;
-                this.lblInforamtionSuccess.Text = Portfolio.UI.Common.MySession.Current.InformationNotice;
+                this.divInformationNotice.Visible = true;
+                this.lblInforamtionNotice.Text = Portfolio.UI.Common.MySession.Current.InformationNotice;
                 Portfolio.UI.Common.MySession.Current.InformationNotice = null;
             }
         }
 
         protected void imgbtnSaveExit_Click(object sender, EventArgs e)
         {
+            // Panels left visible by an earlier request (view state or a stored message shown
+            // in Page_Load) are hidden first, so they show only this click's outcome.
+            this.divError.Visible = false;
+            this.divInformationSuccess.Visible = false;
             if (this.IdArticleCategory == 0)
             {
                 if (this.InsertArticleCategory != null)
@@ -102,6 +103,9 @@ namespace Portfolio.UI.Admin.Controls
         /// </summary>
         protected void imgbtnSave_Click(object sender, ImageClickEventArgs e)
         {
+            // As in Save and exit, only this click's outcome shows.
+            this.divError.Visible = false;
+            this.divInformationSuccess.Visible = false;
             if (this.IdArticleCategory == 0)
             {
                 if (this.InsertArticleCategory != null)
