@@ -24,7 +24,7 @@ namespace Portfolio.UI.Admin
         {
             // The presenter receives the embedded control, which must implement
             // IAdminEditArticleView.
-            _presenter = new AdminEditArticlePresenter((IAdminEditArticleView)dvEditArticleControl);
+            _presenter = new AdminEditArticlePresenter(dvEditArticleControl);
         }
         private void Init_EditorButtonsControl()
         {

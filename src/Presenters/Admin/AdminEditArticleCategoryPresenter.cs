@@ -27,7 +27,7 @@ namespace Portfolio.Presenters.Admin
             get
             {
                 if (_articleCategory == null)
-                    _articleCategory = (ArticleCategoryT)ArticleCategoryBL.GetCategory(_view.IdArticleCategory) ?? new ArticleCategoryT();
+                    _articleCategory = ArticleCategoryBL.GetCategory(_view.IdArticleCategory) ?? new ArticleCategoryT();
                 return _articleCategory;
             }
         }
