@@ -1,6 +1,6 @@
 <%@ Control Language="C#" AutoEventWireup="true" CodeBehind="AdminArticleCategoriesGridControl.ascx.cs" Inherits="Portfolio.UI.Admin.Controls.AdminArticleCategoriesGridControl" %>
-<div id="divInformationSuccess" runat="server" visible="false"><asp:Label ID="lblInforamtionSuccess" runat="server" /></div>
-<div id="divInformationNotice" runat="server" visible="false"><asp:Label ID="lblInforamtionNotice" runat="server" /></div>
+<div id="divInformationSuccess" runat="server" visible="false"><asp:Label ID="lblInformationSuccess" runat="server" /></div>
+<div id="divInformationNotice" runat="server" visible="false"><asp:Label ID="lblInformationNotice" runat="server" /></div>
 <div id="divError" runat="server" visible="false">
     <asp:ValidationSummary ID="valSum" runat="server" />
     <asp:CustomValidator ID="valCustom" runat="server" Display="None" />

@@ -62,14 +62,14 @@ namespace Portfolio.UI.Admin.Controls
             if (MySession.Current.InformationSuccess != null)
             {
                 divInformationSuccess.Visible = true;
-                lblInforamtionSuccess.Text = MySession.Current.InformationSuccess;
+                lblInformationSuccess.Text = MySession.Current.InformationSuccess;
                 MySession.Current.InformationSuccess = null;
             }
 
             if (MySession.Current.InformationNotice != null)
             {
                 divInformationNotice.Visible = true;
-                lblInforamtionNotice.Text = MySession.Current.InformationNotice;
+                lblInformationNotice.Text = MySession.Current.InformationNotice;
                 MySession.Current.InformationNotice = null;
             }
         }
@@ -444,13 +444,13 @@ namespace Portfolio.UI.Admin.Controls
                 if (value != null)
                 {
                     this.divInformationSuccess.Visible = true;
-                    this.lblInforamtionSuccess.Text = value;
+                    this.lblInformationSuccess.Text = value;
 
                 }
                 else
                 {
                     this.divInformationSuccess.Visible = false;
-                    this.lblInforamtionSuccess.Text = value;
+                    this.lblInformationSuccess.Text = value;
                 }
             }
         }
@@ -462,12 +462,12 @@ namespace Portfolio.UI.Admin.Controls
                 if (value != null)
                 {
                     this.divInformationNotice.Visible = true;
-                    this.lblInforamtionNotice.Text = value;
+                    this.lblInformationNotice.Text = value;
                 }
                 else
                 {
                     this.divInformationNotice.Visible = false;
-                    this.lblInforamtionNotice.Text = value;
+                    this.lblInformationNotice.Text = value;
                 }
             }
         }

@@ -6,11 +6,11 @@ namespace Portfolio.UI.Admin.Controls
         protected global::System.Web.UI.WebControls.ImageButton imgbtnDeleteChecked;
         protected global::System.Web.UI.WebControls.ImageButton imgbtnCancel;
         protected global::System.Web.UI.HtmlControls.HtmlGenericControl divInformationSuccess;
-        protected global::System.Web.UI.WebControls.Label lblInforamtionSuccess;
+        protected global::System.Web.UI.WebControls.Label lblInformationSuccess;
         protected global::System.Web.UI.HtmlControls.HtmlGenericControl divInformationNotice;
-        protected global::System.Web.UI.WebControls.Label lblInforamtionNotice;
+        protected global::System.Web.UI.WebControls.Label lblInformationNotice;
         protected global::System.Web.UI.HtmlControls.HtmlGenericControl divInformation;
-        protected global::System.Web.UI.WebControls.Label lblInforamtion;
+        protected global::System.Web.UI.WebControls.Label lblInformation;
         protected global::System.Web.UI.HtmlControls.HtmlGenericControl divSuccess;
         protected global::System.Web.UI.HtmlControls.HtmlGenericControl divError;
         protected global::System.Web.UI.WebControls.ValidationSummary valSum;

@@ -1,7 +1,7 @@
 <%@ Control Language="C#" AutoEventWireup="true" CodeBehind="AdminEditArticleCategoryDetailsViewControl.ascx.cs" Inherits="Portfolio.UI.Admin.Controls.AdminEditArticleCategoryDetailsViewControl" %>
 <%@ Register Assembly="CKEditor.NET" Namespace="CKEditor.NET" TagPrefix="CKEditor" %>
-<div id="divInformationSuccess" runat="server" visible="false"><asp:Label ID="lblInforamtionSuccess" runat="server" /></div>
-<div id="divInformationNotice" runat="server" visible="false"><asp:Label ID="lblInforamtionNotice" runat="server" /></div>
+<div id="divInformationSuccess" runat="server" visible="false"><asp:Label ID="lblInformationSuccess" runat="server" /></div>
+<div id="divInformationNotice" runat="server" visible="false"><asp:Label ID="lblInformationNotice" runat="server" /></div>
 <div id="divError" runat="server" visible="false">
     <asp:ValidationSummary ID="valSum" runat="server" />
     <asp:CustomValidator ID="valCustom" runat="server" Display="None" />

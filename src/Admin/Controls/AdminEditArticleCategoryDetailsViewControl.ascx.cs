@@ -53,13 +53,13 @@ namespace Portfolio.UI.Admin.Controls
             if (Portfolio.UI.Common.MySession.Current.InformationSuccess != null)
             {
                 this.divInformationSuccess.Visible = true;
-                this.lblInforamtionSuccess.Text = Portfolio.UI.Common.MySession.Current.InformationSuccess;
+                this.lblInformationSuccess.Text = Portfolio.UI.Common.MySession.Current.InformationSuccess;
                 Portfolio.UI.Common.MySession.Current.InformationSuccess = null;
             }
             if (Portfolio.UI.Common.MySession.Current.InformationNotice != null)
             {
                 this.divInformationNotice.Visible = true;
-                this.lblInforamtionNotice.Text = Portfolio.UI.Common.MySession.Current.InformationNotice;
+                this.lblInformationNotice.Text = Portfolio.UI.Common.MySession.Current.InformationNotice;
                 Portfolio.UI.Common.MySession.Current.InformationNotice = null;
             }
         }
@@ -163,29 +163,29 @@ namespace Portfolio.UI.Admin.Controls
         {
             get
             {
-                ArticleCategoryT articleCtegory = new ArticleCategoryT();
-                articleCtegory.ArticleCategoryID = this.IdArticleCategory;
+                ArticleCategoryT articleCategory = new ArticleCategoryT();
+                articleCategory.ArticleCategoryID = this.IdArticleCategory;
                 DropDownList ddl = (DropDownList)dvEditCategory.FindControl("ddlCategories");
                 // An empty selection, such as from a hidden or unbound parent list, leaves the
                 // parent id at its default instead of failing in Int32.Parse.
                 if (ddl.SelectedValue != "")
                 {
-                    articleCtegory.ArticleCategoryIDID = Int32.Parse(ddl.SelectedValue);
+                    articleCategory.ArticleCategoryIDID = Int32.Parse(ddl.SelectedValue);
                 }
                 ddl = (DropDownList)dvEditCategory.FindControl("ddlStatus");
                 // Status has no empty check, so an empty selected value makes Int16.Parse throw.
-                articleCtegory.Status = Int16.Parse(ddl.SelectedValue);
+                articleCategory.Status = Int16.Parse(ddl.SelectedValue);
                 CheckBox cb = (CheckBox)dvEditCategory.FindControl("cbActiveFlag");
-                articleCtegory.ActiveFlag = cb.Checked;
-                articleCtegory.ModifiedDate = DateTime.Now;
+                articleCategory.ActiveFlag = cb.Checked;
+                articleCategory.ModifiedDate = DateTime.Now;
 
                 TextBox tb = (TextBox)dvEditCategory.FindControl("txtTitle");
-                articleCtegory.Name = tb.Text;
+                articleCategory.Name = tb.Text;
 
                 CKEditor.NET.CKEditorControl ct = (CKEditor.NET.CKEditorControl)dvEditCategory.FindControl("ckeText");
-                articleCtegory.Description = ct.Text;
+                articleCategory.Description = ct.Text;
 
-                return articleCtegory;
+                return articleCategory;
             }
             set
             {
@@ -247,7 +247,7 @@ namespace Portfolio.UI.Admin.Controls
                 {
                     MySession.Current.InformationSuccess = value;
                     this.divInformationSuccess.Visible = true;
-                    this.lblInforamtionSuccess.Text = value;
+                    this.lblInformationSuccess.Text = value;
                 }
             }
         }
@@ -259,7 +259,7 @@ namespace Portfolio.UI.Admin.Controls
                 if (value != null)
                 {
                     this.divInformationNotice.Visible = true;
-                    this.lblInforamtionNotice.Text = value;
+                    this.lblInformationNotice.Text = value;
 
                     MySession.Current.InformationNotice = value;
                 }

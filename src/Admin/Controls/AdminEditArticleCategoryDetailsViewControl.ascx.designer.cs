@@ -10,11 +10,11 @@ namespace Portfolio.UI.Admin.Controls
 
         protected global::System.Web.UI.HtmlControls.HtmlGenericControl divInformationSuccess;
 
-        protected global::System.Web.UI.WebControls.Label lblInforamtionSuccess;
+        protected global::System.Web.UI.WebControls.Label lblInformationSuccess;
 
         protected global::System.Web.UI.HtmlControls.HtmlGenericControl divInformationNotice;
 
-        protected global::System.Web.UI.WebControls.Label lblInforamtionNotice;
+        protected global::System.Web.UI.WebControls.Label lblInformationNotice;
 
         protected global::System.Web.UI.HtmlControls.HtmlGenericControl divSuccess;
 

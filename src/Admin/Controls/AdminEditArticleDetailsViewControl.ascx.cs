@@ -39,7 +39,7 @@ namespace Portfolio.UI.Admin.Controls
         /// <summary> 
         /// Physical data of the article
         /// </summary> 
-        public ArticleT AtriclesData
+        public ArticleT ArticlesData
         {
             // Built fresh from the current form values on every read; the int, short and DateTime
             // parses throw FormatException on empty or malformed input.

@@ -15,7 +15,7 @@ namespace Portfolio.IViews.Admin
         event EventHandler<EventArgs> InsertExitArticle;
 
         IList<ArtilcesGridV> ArticleDataBind { set; }
-        ArticleT AtriclesData { get; }
+        ArticleT ArticlesData { get; }
         int IdArticle { get; set; }
         bool IsArticleUpdated { get; set; }
         bool IsArticleInsert { get; set; }

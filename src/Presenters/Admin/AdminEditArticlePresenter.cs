@@ -64,7 +64,7 @@ namespace Portfolio.Presenters.Admin
         {
             try
             {
-                ArticleBL.Update(_view.AtriclesData);
+                ArticleBL.Update(_view.ArticlesData);
                 _view.IsArticleUpdated = true;
             }
             catch (Exception ex)
@@ -95,7 +95,7 @@ namespace Portfolio.Presenters.Admin
         {
             try
             {
-                int id = ArticleBL.Insert(_view.AtriclesData);
+                int id = ArticleBL.Insert(_view.ArticlesData);
                 _view.IsArticleInsert = true;
                 return id;
             }
