@@ -29,7 +29,7 @@ public class CategoryTests
 
     /// <summary>The name of each row with its sequence number.</summary>
     private static string[] Rows(Site site) =>
-        site.Column(Name).Zip(site.Page.QuerySelectorAll("[id*=_Label1]"), (n, l) => n + " " + l.InnerHtml.Replace("&nbsp;", "_")).ToArray();
+        site.Column(Name).Zip(site.Page.QuerySelectorAll("[id*=_lblSeqCategory]"), (n, l) => n + " " + l.InnerHtml.Replace("&nbsp;", "_")).ToArray();
 
     private static string Button(Site site, string category, string button) =>
         site.Page.QuerySelectorAll("table[id$=gvListCategories] tr").First(r => r.Children[Name].TextContent == category)
@@ -178,7 +178,7 @@ public class CategoryTests
         await site.Post(button: Button(site, "Nowa nazwa", "imgbtnEdit") + ".x");
         Assert.Equal("/Admin/AdminEditArticleCategory.aspx?articleCategoryId=" + id, site.Url.PathAndQuery);
         await List(site);
-        await site.Post(button: site.Field("imgbtnAddArticle") + ".x");
+        await site.Post(button: site.Field("imgbtnAddCategory") + ".x");
         Assert.Equal("/Admin/AdminEditArticleCategory.aspx", site.Url.PathAndQuery);
         await List(site);
         await site.Post(button: site.Field("imgbtnCancel") + ".x");

@@ -25,7 +25,7 @@
         <asp:BoundField DataField="ParentName" HeaderText="Kategoria nadrzędna" SortExpression="ParentName" />
         <asp:TemplateField HeaderText="Kolejność" SortExpression="SeqCategory">
             <ItemTemplate>
-                <asp:Label ID="Label1" runat="server" Text='<%# Eval("SeqCategory") %>' />
+                <asp:Label ID="lblSeqCategory" runat="server" Text='<%# Eval("SeqCategory") %>' />
                 <asp:ImageButton ID="imgbtnUp" runat="server" CommandName="imgbtnUp" CommandArgument='<%# Eval("ArticleCategoryID") %>' ImageUrl="~/Admin/AdminTheme/img/icons/small/up.png" AlternateText="W górę" />
                 <asp:ImageButton ID="imgbtnDown" runat="server" CommandName="imgbtnDown" CommandArgument='<%# Eval("ArticleCategoryID") %>' ImageUrl="~/Admin/AdminTheme/img/icons/small/down.png" AlternateText="W dół" />
             </ItemTemplate>
@@ -43,6 +43,6 @@
     <asp:Label ID="lblPageSize" runat="server" AssociatedControlID="ddlPageSize" Text="Wierszy na stronie:" />
     <asp:DropDownList ID="ddlPageSize" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlPageSize_SelectedIndexChanged" />
 </p>
-<asp:ImageButton ID="imgbtnAddArticle" runat="server" OnClick="imgbtnAddCategory_Click" ImageUrl="~/Admin/AdminTheme/img/icons/add.png" AlternateText="Dodaj kategorię" />
+<asp:ImageButton ID="imgbtnAddCategory" runat="server" OnClick="imgbtnAddCategory_Click" ImageUrl="~/Admin/AdminTheme/img/icons/add.png" AlternateText="Dodaj kategorię" />
 <asp:ImageButton ID="imgbtnDeleteChecked" runat="server" OnClick="imgbtnDeleteChecked_Click" ImageUrl="~/Admin/AdminTheme/img/icons/delete.png" AlternateText="Usuń zaznaczone" />
 <asp:ImageButton ID="imgbtnCancel" runat="server" OnClick="imgbtnCancel_Click" ImageUrl="~/Admin/AdminTheme/img/icons/cancel.png" AlternateText="Anuluj" />

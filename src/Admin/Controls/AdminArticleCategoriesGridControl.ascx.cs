@@ -303,7 +303,7 @@ namespace Portfolio.UI.Admin.Controls
                 }
                 else
                 {
-                    Label lblSeq = ((Label)e.Row.Cells[4].FindControl("Label1"));
+                    Label lblSeq = ((Label)e.Row.Cells[4].FindControl("lblSeqCategory"));
                     lblSeq.Text = "&nbsp;&nbsp;" + lblSeq.Text;
                 }
 

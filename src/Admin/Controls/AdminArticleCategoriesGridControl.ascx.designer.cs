@@ -2,7 +2,7 @@ namespace Portfolio.UI.Admin.Controls
 {
     public partial class AdminArticleCategoriesGridControl
     {
-        protected global::System.Web.UI.WebControls.ImageButton imgbtnAddArticle;
+        protected global::System.Web.UI.WebControls.ImageButton imgbtnAddCategory;
         protected global::System.Web.UI.WebControls.ImageButton imgbtnDeleteChecked;
         protected global::System.Web.UI.WebControls.ImageButton imgbtnCancel;
         protected global::System.Web.UI.HtmlControls.HtmlGenericControl divInformationSuccess;

@@ -403,9 +403,9 @@ namespace Portfolio.UI.Admin.Controls
         /// </summary>
         protected void imgbtnDeleteChecked_Click(object sender, EventArgs e)
         {
-            foreach (GridViewRow gv in gvListArticles.Rows)
+            foreach (GridViewRow row in gvListArticles.Rows)
             {
-                CheckBox cb_select = gv.FindControl("cbSelect") as CheckBox;
+                CheckBox cb_select = row.FindControl("cbSelect") as CheckBox;
                 if (cb_select.Checked)
                 {
                     _articleID = Convert.ToInt32(cb_select.Text);
@@ -436,16 +436,16 @@ namespace Portfolio.UI.Admin.Controls
 
             if (cb_Select_All.Checked)
             {
-                foreach (GridViewRow gv in gvListArticles.Rows)
+                foreach (GridViewRow row in gvListArticles.Rows)
                 {
-                    (gv.FindControl("cbSelect") as CheckBox).Checked = true;
+                    (row.FindControl("cbSelect") as CheckBox).Checked = true;
                 }
             }
             else
             {
-                foreach (GridViewRow gv in gvListArticles.Rows)
+                foreach (GridViewRow row in gvListArticles.Rows)
                 {
-                    (gv.FindControl("cbSelect") as CheckBox).Checked = false;
+                    (row.FindControl("cbSelect") as CheckBox).Checked = false;
                 }
             }
         }

@@ -230,10 +230,10 @@ namespace Portfolio.UI.Admin.Controls
             }
         }
 
-        public bool DDLArticleCategoriesEnabled
+        public bool DDLArticleCategoriesVisible
         {
 
-            // This sets Visible, not Enabled, so the parent list is not rendered at all; its
+            // A hidden parent list is not rendered at all; its
             // SelectedValue may then be empty when the category is read back.
             set { ((DropDownList)dvEditCategory.FindControl("ddlCategories")).Visible = value; }
 

@@ -16,7 +16,7 @@ namespace Portfolio.IViews.Admin
         ArticleCategoryT ArticleCategoriesData { get; set; }
         DataSourceContainer ArticleCategoriesDataSource { set; }
         DataSourceContainer StatusDataSource { set; }
-        bool DDLArticleCategoriesEnabled { set; }
+        bool DDLArticleCategoriesVisible { set; }
         string PublishInformationSuccess { set; }
         string PublishInformationNotice { set; }
         string PublishException { set; }

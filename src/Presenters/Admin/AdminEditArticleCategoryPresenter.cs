@@ -46,7 +46,7 @@ namespace Portfolio.Presenters.Admin
             _view.ArticleCategoriesDataSource = DataSources.Categories(
                 ArticleCategoryBL.GetTopLevel().FindAll(c => c.ArticleCategoryID != category.ArticleCategoryID), category.ArticleCategoryIDID);
             _view.StatusDataSource = DataSources.Status(_view.IdArticleCategory != 0 ? (int?)category.Status : null);
-            _view.DDLArticleCategoriesEnabled = !ArticleCategoryBL.HasSubCategories(category.ArticleCategoryID);
+            _view.DDLArticleCategoriesVisible = !ArticleCategoryBL.HasSubCategories(category.ArticleCategoryID);
         }
 
         private void _view_UpdateArticleCategory(object sender, EventArgs e)
