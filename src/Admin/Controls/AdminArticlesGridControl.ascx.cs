@@ -100,7 +100,7 @@ namespace Portfolio.UI.Admin.Controls
 
         }
 
-        public Portfolio.IViews.Common.DataSourceContainer CategoriesDataSource
+        public DataSourceContainer CategoriesDataSource
         {
             set
             {
@@ -111,7 +111,7 @@ namespace Portfolio.UI.Admin.Controls
             }
         }
 
-        public Portfolio.IViews.Common.DataSourceContainer StatusDataSource
+        public DataSourceContainer StatusDataSource
         {
             set
             {
@@ -122,7 +122,7 @@ namespace Portfolio.UI.Admin.Controls
             }
         }
 
-        public Portfolio.IViews.Common.DataSourceContainer ActiveDataSource
+        public DataSourceContainer ActiveDataSource
         {
             set
             {
@@ -133,7 +133,7 @@ namespace Portfolio.UI.Admin.Controls
             }
         }
 
-        public Portfolio.IViews.Common.DataSourceContainer PageSizeDataSource
+        public DataSourceContainer PageSizeDataSource
         {
             set
             {

@@ -13,10 +13,10 @@ namespace Portfolio.UI.Admin.Controls
 {
     public partial class AdminEditArticleCategoryDetailsViewControl : System.Web.UI.UserControl, IAdminEditArticleCategoryView
     {
-        public event EventHandler<System.EventArgs> LoadArticleCategory;
-        public event EventHandler<System.EventArgs> LoadFieldsDropDownList;
-        public event EventHandler<System.EventArgs> UpdateArticleCategory;
-        public event EventHandler<System.EventArgs> InsertArticleCategory;
+        public event EventHandler<EventArgs> LoadArticleCategory;
+        public event EventHandler<EventArgs> LoadFieldsDropDownList;
+        public event EventHandler<EventArgs> UpdateArticleCategory;
+        public event EventHandler<EventArgs> InsertArticleCategory;
         protected void Page_Load(object sender, EventArgs e)
         {
             // Mode and data are set only on the first request; on postback the DetailsView keeps
@@ -36,7 +36,7 @@ namespace Portfolio.UI.Admin.Controls
                     {
                         dvEditCategory.ChangeMode(DetailsViewMode.Edit);
                     }
-                    this.LoadArticleCategory(this, System.EventArgs.Empty);
+                    this.LoadArticleCategory(this, EventArgs.Empty);
                 }
                 if (this.LoadFieldsDropDownList != null)
                 {
@@ -45,22 +45,22 @@ namespace Portfolio.UI.Admin.Controls
             }
             // Messages stored in the session by the Publish setters before a redirect are shown
             // once here and then cleared, so each message appears on exactly one page load.
-            if (Portfolio.UI.Common.MySession.Current.MessageError != null)
+            if (MySession.Current.MessageError != null)
             {
-                this.PublishException = Portfolio.UI.Common.MySession.Current.MessageError;
-                Portfolio.UI.Common.MySession.Current.MessageError = null;
+                this.PublishException = MySession.Current.MessageError;
+                MySession.Current.MessageError = null;
             }
-            if (Portfolio.UI.Common.MySession.Current.InformationSuccess != null)
+            if (MySession.Current.InformationSuccess != null)
             {
                 this.divInformationSuccess.Visible = true;
-                this.lblInformationSuccess.Text = Portfolio.UI.Common.MySession.Current.InformationSuccess;
-                Portfolio.UI.Common.MySession.Current.InformationSuccess = null;
+                this.lblInformationSuccess.Text = MySession.Current.InformationSuccess;
+                MySession.Current.InformationSuccess = null;
             }
-            if (Portfolio.UI.Common.MySession.Current.InformationNotice != null)
+            if (MySession.Current.InformationNotice != null)
             {
                 this.divInformationNotice.Visible = true;
-                this.lblInformationNotice.Text = Portfolio.UI.Common.MySession.Current.InformationNotice;
-                Portfolio.UI.Common.MySession.Current.InformationNotice = null;
+                this.lblInformationNotice.Text = MySession.Current.InformationNotice;
+                MySession.Current.InformationNotice = null;
             }
         }
 
@@ -123,7 +123,7 @@ namespace Portfolio.UI.Admin.Controls
 
         }
 
-        public Portfolio.Entities.ArticleCategoryT ArticleCategoryDataBind
+        public ArticleCategoryT ArticleCategoryDataBind
         {
             set
             {
@@ -159,7 +159,7 @@ namespace Portfolio.UI.Admin.Controls
         }
 
         
-        public Portfolio.Entities.ArticleCategoryT ArticleCategoriesData
+        public ArticleCategoryT ArticleCategoriesData
         {
             get
             {
